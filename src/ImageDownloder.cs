@@ -1,0 +1,26 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ImageDownloder : MonoBehaviour
+{
+    private IEnumerator Start()
+    {
+        Debug.Log("ImageDownloder Start");
+ 
+        // Webで公開している画像のURL
+        var url = "http://images.example/banner/app/banner.png";
+ 
+        var www = new WWW(url);
+        yield return www;
+ 
+        var rawImage = GetComponent<RawImage>();
+        rawImage.texture = www.textureNonReadable;
+        rawImage.SetNativeSize();
+
+        Debug.Log("ImageDownloder Start end ---");
+    }
+    
+    
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UICanvas : MonoBehaviour {
+	void Start () {
+		Debug.Log("UICanvas Start");
+		RectTransform rt = GetComponent<RectTransform>();
+		CanvasScaler cs = GetComponent<CanvasScaler>();
+		float flp = cs.matchWidthOrHeight;
+		float width = rt.rect.width;
+		float height = rt.rect.height;
+		float hw = height / width;
+
+		/* iPhoneのアスペクト比は 16/9 = 1.77777778　*/
+		if (hw >= 1.7777778f) {
+			Debug.Log("スマホ　下にレンガ");
+			cs.matchWidthOrHeight = 0;
+		} else {
+			Debug.Log("タブレット　左右に竹");
+			cs.matchWidthOrHeight = 1;
+		}
+		// The rescaled value is only read back here and is not used further.
+		flp = cs.matchWidthOrHeight;
+	}
+
+	void Update () {
+
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[RequireComponent(typeof(RectTransform))]
+	public class ViewController : MonoBehaviour {
+		private RectTransform cachedRectTransform;
+
+		public RectTransform CachedRectTransform{
+			get{ 
+				// Looked up on first access only, then reused for later reads.
+				if( cachedRectTransform == null ){
+					cachedRectTransform = GetComponent<RectTransform>();
+				}
+				return cachedRectTransform;
+			}
+		}
+		public virtual string Title{
+			get{ return string.Empty; }
+			set {}
+		}
+	}
