@@ -19,7 +19,7 @@ public class KaShip : MonoBehaviour
 	/// refresh what depends on it.
 	/// </summary>
 	public	Subject<int> timerSubject2 = new Subject<int>();
-	public	IObservable<int> OnTimeChanged { get { return timerSubject2; } }
+	public	UniRx.IObservable<int> OnTimeChanged { get { return timerSubject2; } }
 
 
 	private delegate void funcDelegate();

@@ -13,7 +13,7 @@ using UniRx;
 		/// Emits 1 each time the stock list is rebuilt so the shop view can redraw.
 		/// </summary>
 		public Subject<int> timerSubject = new Subject<int>();
-		public IObservable<int> OnTimeChanged { get { return timerSubject; } }
+		public UniRx.IObservable<int> OnTimeChanged { get { return timerSubject; } }
 
 		// タイプを指定するならenum（列挙型）を使った方がいい
 		public enum NpShopType

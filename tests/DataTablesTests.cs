@@ -1,0 +1,94 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DataTablesTests
+{
+    // The table loading of SaibaiZahyou02.Awake, in its order.
+    static void LoadTables()
+    {
+        CSVRead.ReadFlower();
+        CSVRead.ReadTane();
+        CSVRead.ReadWater();
+        CSVRead.ReadHachi();
+        CSVRead.ReadTips();
+        CSVRead.Readsaibai_flowertype();
+        CSVRead.ReadEsa();
+        CSVRead.ReadKakin();
+        CSVRead.ReadCm();
+        CSVRead.ReadMachine();
+        CSVRead.ReadMenu();
+    }
+
+    [Fact]
+    public void EveryTableLoadsWithItsRowCount()
+    {
+        Fresh.DataFolder();
+        LoadTables();
+        Assert.Equal(40, CSVData.flowerDataList.Count);
+        Assert.Equal(8, CSVData.zukanCellDataList.Count);
+        Assert.Equal(13, CSVData.taneDataList.Count);
+        Assert.Equal(3, CSVData.waterDataList.Count);
+        Assert.Equal(8, CSVData.hachiDataList.Count);
+        Assert.True(CSVData.tipsDataList.Count >= 7);
+        Assert.Equal(169, CSVData.saibai_flowertypeDataList.Count);
+        Assert.Equal(10, CSVData.esaDataList.Count);
+        Assert.Equal(9, CSVData.sKakinDataList.Count);
+        Assert.Equal(300, CSVData.cmDataList.Count);
+        Assert.Equal(4, CSVData.machineData.Count);
+        Assert.Equal(3, CSVData.menuDataList.Count);
+        // Row (tane1-1) + (tane2-1)*13 is the pair that SaibaiFlowerType reads.
+        var row = CSVData.saibai_flowertypeDataList[4 + 2 * 13];
+        Assert.Equal((5, 3), (row.saibai_tane01, row.saibai_tane02));
+    }
+
+    [Fact]
+    public void FirstRunStockIsSavedAndReadBackByTheNextStart()
+    {
+        string dir = Fresh.DataFolder();
+        LoadTables();
+        Assert.Equal(new[] { 2, 2, 2, 0 }, new[] { 0, 1, 2, 3 }.Select(i => CSVData.taneDataList[i].num));
+        Assert.Equal((1, 0), (CSVData.hachiDataList[0].num, CSVData.hachiDataList[1].num));
+        Assert.Equal((2, 99, 0), (CSVData.esaDataList[0].num, CSVData.esaDataList[9].num, CSVData.esaDataList[1].num));
+        Assert.True(File.Exists(Path.Combine(dir, "save", "TaneData.dat")));
+
+        CSVData.taneDataList[5].num = 4;
+        CSVData.saveTaneData();
+        Fresh.Restart();
+        LoadTables();
+        Assert.Equal(new[] { 2, 2, 2, 4 }, new[] { 0, 1, 2, 5 }.Select(i => CSVData.taneDataList[i].num));
+        Assert.Equal(99, CSVData.esaDataList[9].num);
+        Assert.Equal(1, CSVData.hachiDataList[0].num);
+    }
+
+    [Fact]
+    public void SaveDataStartsWith500PointsAndReadsBackWhatWasSaved()
+    {
+        Fresh.DataFolder();
+        var first = new SaveData();
+        first.Load();
+        Assert.Equal((500, 1, 1, SaibaiZahyou02.State.s_idle), (first.neko_point, first.sponsor_lv, first.shop_lv, first.state));
+
+        first.neko_point = 1234;
+        first.state = SaibaiZahyou02.State.s_saibai;
+        first.flower_dt_Ticks = 638000000000000000L;
+        first.Flower_Time = 42.5f;
+        first.Save();
+        var second = new SaveData();
+        second.Load();
+        Assert.Equal((1234, SaibaiZahyou02.State.s_saibai, 638000000000000000L, 42.5f),
+                     (second.neko_point, second.state, second.flower_dt_Ticks, second.Flower_Time));
+    }
+
+    [Fact]
+    public void BannerRowsStopAtTheFirstEmptyFirstCell()
+    {
+        Fresh.DataFolder();
+        CSVRead.ReadBunner("number,name,icon,url\n1,Spring,b1.png,http://studio.example/1\n2,Summer,b2.png,http://studio.example/2\n,,,\n3,Autumn,b3.png,http://studio.example/3\n");
+        Assert.Equal(2, CSVData.bunnerDataList.Count);
+        Assert.Equal((2, "Summer", "b2.png", "http://studio.example/2"),
+                     (CSVData.bunnerDataList[1].banner_number, CSVData.bunnerDataList[1].banner_name,
+                      CSVData.bunnerDataList[1].banner_icon, CSVData.bunnerDataList[1].url));
+    }
+}
