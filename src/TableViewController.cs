@@ -31,6 +31,7 @@ public class TableViewController<T> : ViewController
 		for (int i = 0; i < tableData.Count; i++) {
 			if (i >= cells.Count) {
 				GameObject obj = Instantiate(cellBase);
+				obj.name = cellBase.name + i;
 				obj.transform.SetParent(cachedScrollRect.content, false);
 				cells.Add(obj.GetComponent<TableViewCell<T>>());
 			}

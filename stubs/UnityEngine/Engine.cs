@@ -22,6 +22,20 @@ namespace UnityStandIn
         static Dictionary<Assembly, List<KeyValuePair<FieldInfo, object>>> snapshots =
             new Dictionary<Assembly, List<KeyValuePair<FieldInfo, object>>>();
 
+        /// <summary>Exceptions the game's code threw, which Unity logs and goes on after.</summary>
+        public static List<string> Errors = new List<string>();
+
+        /// <summary>Runs a call into the game's code; an exception is logged and the frame goes on.</summary>
+        public static void Guard(Action call)
+        {
+            try { call(); }
+            catch (Exception e)
+            {
+                Errors.Add(e.GetType().Name + ": " + e.Message);
+                Debug.LogError(e);
+            }
+        }
+
         /// <summary>True once the scene has been loaded; lifecycle calls start from then on.</summary>
         public static bool Loaded { get; private set; }
 
@@ -42,14 +56,14 @@ namespace UnityStandIn
         {
             Loaded = true;
             foreach (MonoBehaviour mb in behaviours.ToList())
-                if (!mb.destroyed && mb.gameObject.activeInHierarchy) Enable(mb);
+                if (!mb.destroyed && mb.gameObject.activeInHierarchy) Guard(() => Enable(mb));
             Pause(false);
         }
 
         public static void Pause(bool paused)
         {
             foreach (MonoBehaviour mb in behaviours.ToList())
-                if (mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "OnApplicationPause", paused);
+                if (mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy) Guard(() => Call(mb, "OnApplicationPause", paused));
         }
 
         /// <summary>One frame of dt seconds: Start, Update, coroutines, clip events, destruction.</summary>
@@ -61,20 +75,20 @@ namespace UnityStandIn
             {
                 if (mb.destroyed || mb.started || !mb.awoken || !mb.gameObject.activeInHierarchy) continue;
                 mb.started = true;
-                if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e);
+                Guard(() => { if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e); });
             }
             foreach (MonoBehaviour mb in behaviours.ToList())
-                if (mb.started && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "Update");
+                if (mb.started && !mb.destroyed && mb.gameObject.activeInHierarchy) Guard(() => Call(mb, "Update"));
             foreach (Routine r in routines.ToList())
-                if (!r.done && r.Ready()) Advance(r);
+                if (!r.done && r.Ready()) Guard(() => { try { Advance(r); } catch { r.done = true; throw; } });
             routines.RemoveAll(r => r.done);
             foreach (var t in timers.Where(t => t.Key <= Time.now).ToList())
             {
                 timers.Remove(t);
-                t.Value();
+                Guard(t.Value);
             }
             foreach (Animator a in animators.ToList())
-                if (!a.destroyed && a.gameObject.activeInHierarchy) a.Advance(dt);
+                if (!a.destroyed && a.gameObject.activeInHierarchy) Guard(() => a.Advance(dt));
             foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
         }
@@ -99,6 +113,7 @@ namespace UnityStandIn
             timers = new List<KeyValuePair<double, Action>>();
             destroyQueue = new List<Object>();
             Loaded = false;
+            Errors = new List<string>();
             Time.now = 0;
             Time.deltaTime = 0;
             PlayerPrefs.Reset();

@@ -1,0 +1,42 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>The game started as the text player starts it, with game time stepped.</summary>
+class Game
+{
+    public readonly StringWriter Out = new StringWriter();
+    public readonly Player Player;
+
+    Game(float width, float height)
+    {
+        Player = new Player(Out);
+        Player.Start(width, height);
+    }
+
+    /// <summary>A first start on a new data folder.</summary>
+    public static Game New(float width = 1080, float height = 1920)
+    {
+        Fresh.DataFolder();
+        return new Game(width, height);
+    }
+
+    /// <summary>Quits this game and starts it again on the same data folder.</summary>
+    public Game Restart()
+    {
+        Player.Quit();
+        return new Game(1080, 1920);
+    }
+
+    /// <summary>Runs commands and returns what they printed.</summary>
+    public string Run(string commands)
+    {
+        Out.GetStringBuilder().Clear();
+        Player.Run(commands);
+        return Out.ToString();
+    }
+
+    public GameObject Obj(string path) { return Player.Canvas.Find(path).gameObject; }
+    public bool Shown(string path) { return Obj(path).activeInHierarchy; }
+    public string Text(string path) { return Obj(path).GetComponent<Text>().text; }
+}
