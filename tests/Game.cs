@@ -40,3 +40,13 @@ class Game
     public bool Shown(string path) { return Obj(path).activeInHierarchy; }
     public string Text(string path) { return Obj(path).GetComponent<Text>().text; }
 }
+
+/// <summary>Reads and sets the game's private fields and calls its private methods.</summary>
+static class Priv
+{
+    const System.Reflection.BindingFlags All = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+    public static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, All).GetValue(o); }
+    public static void Set(object o, string field, object value) { o.GetType().GetField(field, All).SetValue(o, value); }
+    public static void Call(object o, string method, params object[] args) { o.GetType().GetMethod(method, All).Invoke(o, args); }
+}
