@@ -101,8 +101,8 @@ public class Window02Zahyou : MonoBehaviour
 	{
 		Debug.Log("Window02Zahyou onClick_button_code");
 		SoundController.Instance.play_pirori ();
-		if (codeDelegate != null) codeDelegate();
 		close ();
+		if (codeDelegate != null) codeDelegate();
 	}
 
 	private void close()

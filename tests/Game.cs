@@ -36,6 +36,17 @@ class Game
         return Out.ToString();
     }
 
+    /// <summary>Steps game time until done holds, for answers that come over real HTTP.</summary>
+    public void Until(System.Func<bool> done)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && clock.ElapsedMilliseconds < 10000)
+        {
+            Player.Advance(0.1f);
+            System.Threading.Thread.Sleep(5);
+        }
+    }
+
     public GameObject Obj(string path) { return Player.Canvas.Find(path).gameObject; }
     public bool Shown(string path) { return Obj(path).activeInHierarchy; }
     public string Text(string path) { return Obj(path).GetComponent<Text>().text; }
