@@ -15,12 +15,6 @@ public class CultivationTests
 
     static SaibaiZahyou02 Z { get { return SaibaiZahyou02.Instance; } }
 
-    static Game Started()
-    {
-        Game game = Game.New();
-        game.Run("tap Start/button_start");
-        return game;
-    }
 
     static void OnlySeed(int number, int count)
     {
@@ -43,7 +37,7 @@ public class CultivationTests
     [Fact]
     public void PlantingCyclesHeldItemsAndUsesTheSeedsAndFood()
     {
-        Game game = Started();
+        Game game = Game.Started();
         game.Run("tap " + PlantButton + "\nwait 0.3");
         Assert.Equal(("x2", "x2", "x2"), (game.Text(Set + "p_tane01/text_left_30_0_tane01"), game.Text(Set + "p_tane02/text_left_30_0_tane02"), game.Text(Set + "p_esa/text_left_30_0_tane02")));
         Assert.Equal("PNG/kyoutuu_flower41", game.Obj(Set + "i_flower41_01").GetComponent<Image>().sprite.name);
@@ -76,7 +70,7 @@ public class CultivationTests
     [Fact]
     public void PlantButtonIsOffWhileASlotIsEmpty()
     {
-        Game game = Started();
+        Game game = Game.Started();
         OnlySeed(1, 1);
         game.Run("tap " + PlantButton + "\nwait 0.3");
         Assert.Equal(("x1", "0"), (game.Text(Set + "p_tane01/text_left_30_0_tane01"), game.Text(Set + "p_tane02/text_left_30_0_tane02")));
@@ -94,7 +88,7 @@ public class CultivationTests
     [Fact]
     public void GrowingCountsDownAndBloomsWhenTheTimeEndsFirst()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Plant(game);
         int time = (int)SaveData.Instance.Flower_Time;
         Assert.InRange(time, 30, 100);
@@ -113,7 +107,7 @@ public class CultivationTests
     [Fact]
     public void FlowerWithersWhenTheWaterEndsFirst()
     {
-        Game game = Started();
+        Game game = Game.Started();
         OnlySeed(13, 2);
         Plant(game);
         Assert.True(SaveData.Instance.Flower_Time > 120);
@@ -129,7 +123,7 @@ public class CultivationTests
     [Fact]
     public void WaterWindowRefillsForItsPriceAndRobotsAddTheirMinutes()
     {
-        Game game = Started();
+        Game game = Game.Started();
         OnlySeed(13, 2);
         Plant(game);
         // A new pot starts with 120 s of water out of its 180.
@@ -156,7 +150,7 @@ public class CultivationTests
     [Fact]
     public void RefillPriceIsOnePointPerFullSixtyMissing()
     {
-        Started();
+        Game.Started();
         Water.Instance.water_Max = 600;
         Water.Instance.water_counter = 451;
         Water.Instance.onClick_button_water_button();
@@ -169,7 +163,7 @@ public class CultivationTests
     [Fact]
     public void RobotTimeGrowsWithPots2And4()
     {
-        Started();
+        Game.Started();
         foreach (var (pot, added) in new[] { (1, 3600), (2, 4500), (3, 3600), (4, 5400) })
         {
             SaveData.Instance.Khachi = pot;
@@ -182,7 +176,7 @@ public class CultivationTests
     [Fact]
     public void MatatabiHalvesTheTimeOrBloomsAtOnceAndIsOffWhenNoneIsHeld()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Plant(game);
         SaveData.Instance.num_n_mata = 1;
         game.Run("tap header/button_debug\ntap " + Bot + "button_midbot_matatabi.png");
@@ -204,7 +198,7 @@ public class CultivationTests
     [Fact]
     public void ResumeRecomputesFromTheClockAndARestartResumesGrowth()
     {
-        Game game = Started();
+        Game game = Game.Started();
         OnlySeed(13, 2);
         Plant(game);
         int time = (int)SaveData.Instance.Flower_Time;
@@ -234,7 +228,7 @@ public class CultivationTests
     [Fact]
     public void CheckKaretaPicksWhatRanOutFirst()
     {
-        Started();
+        Game.Started();
         Water w = Water.Instance;
         void Check(int elapsed, int waterInit, int robotInit, int mizu)
         {
@@ -269,7 +263,7 @@ public class CultivationTests
     [Fact]
     public void FlowerRankFollowsGradesFoodsAndPots()
     {
-        Started();
+        Game.Started();
         Assert.Equal((9, 1), Rank(1, 2, 10, 1));
         Assert.Equal(new[] { 24, 24, 36, 48, 72 }, new[] { 8, 10, 11, 12, 13 }.Select(t => Rank(1, t, 10, 1).rank));
         Assert.Equal(new[] { 18, 36, 27, 54 }, new[] { (3, 1), (3, 8), (4, 1), (4, 8) }.Select(p => Rank(1, 2, p.Item1, p.Item2).rank));
@@ -281,7 +275,7 @@ public class CultivationTests
     [Fact]
     public void FlowerTypeFollowsTheRatesAndFallsBackWhenThereAreNone()
     {
-        Started();
+        Game.Started();
         var row = CSVData.saibai_flowertypeDataList[0];
         row.saibai_flowerlist01 = 6;
         row.saibai_flowerlistrate01 = 1.0f;
@@ -297,7 +291,7 @@ public class CultivationTests
     [Fact]
     public void RankBandsAndGrowTimes()
     {
-        Started();
+        Game.Started();
         Z.saibaiflowertype = 1;
         foreach (var (rank, band) in new[] { (12, 0), (13, 1), (24, 1), (25, 2), (36, 2), (37, 3), (48, 3), (49, 4), (72, 4), (73, 4) })
         {
@@ -322,7 +316,7 @@ public class CultivationTests
     [Fact]
     public void HarvestAfterARestartGivesTheFoodsSeedCount()
     {
-        Game game = Started();
+        Game game = Game.Started();
         OnlySeed(1, 2);
         CSVData.esaDataList[1].num = 1;
         game.Run("tap " + PlantButton + "\nwait 0.3\ntap " + Set + "p_esa/setesa01.png");

@@ -5,27 +5,10 @@ using Xunit;
 
 public class DataTablesTests
 {
-    // The table loading of SaibaiZahyou02.Awake, in its order.
-    static void LoadTables()
-    {
-        CSVRead.ReadFlower();
-        CSVRead.ReadTane();
-        CSVRead.ReadWater();
-        CSVRead.ReadHachi();
-        CSVRead.ReadTips();
-        CSVRead.Readsaibai_flowertype();
-        CSVRead.ReadEsa();
-        CSVRead.ReadKakin();
-        CSVRead.ReadCm();
-        CSVRead.ReadMachine();
-        CSVRead.ReadMenu();
-    }
-
     [Fact]
     public void EveryTableLoadsWithItsRowCount()
     {
-        Fresh.DataFolder();
-        LoadTables();
+        Game.New();
         Assert.Equal(40, CSVData.flowerDataList.Count);
         Assert.Equal(8, CSVData.zukanCellDataList.Count);
         Assert.Equal(13, CSVData.taneDataList.Count);
@@ -46,17 +29,15 @@ public class DataTablesTests
     [Fact]
     public void FirstRunStockIsSavedAndReadBackByTheNextStart()
     {
-        string dir = Fresh.DataFolder();
-        LoadTables();
+        Game game = Game.New();
         Assert.Equal(new[] { 2, 2, 2, 0 }, new[] { 0, 1, 2, 3 }.Select(i => CSVData.taneDataList[i].num));
         Assert.Equal((1, 0), (CSVData.hachiDataList[0].num, CSVData.hachiDataList[1].num));
         Assert.Equal((2, 99, 0), (CSVData.esaDataList[0].num, CSVData.esaDataList[9].num, CSVData.esaDataList[1].num));
-        Assert.True(File.Exists(Path.Combine(dir, "save", "TaneData.dat")));
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "save", "TaneData.dat")));
 
         CSVData.taneDataList[5].num = 4;
         CSVData.saveTaneData();
-        Fresh.Restart();
-        LoadTables();
+        game.Restart();
         Assert.Equal(new[] { 2, 2, 2, 4 }, new[] { 0, 1, 2, 5 }.Select(i => CSVData.taneDataList[i].num));
         Assert.Equal(99, CSVData.esaDataList[9].num);
         Assert.Equal(1, CSVData.hachiDataList[0].num);

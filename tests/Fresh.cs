@@ -17,11 +17,4 @@ static class Fresh
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
         return dir;
     }
-
-    /// <summary>Ends the process's statics but keeps the data folder, as a restart does.</summary>
-    public static void Restart()
-    {
-        Engine.Quit();
-        Engine.Snapshot(typeof(CSVData).Assembly);
-    }
 }

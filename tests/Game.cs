@@ -21,6 +21,14 @@ class Game
         return new Game(width, height);
     }
 
+    /// <summary>A first start, past the start screen.</summary>
+    public static Game Started()
+    {
+        Game game = New();
+        game.Run("tap Start/button_start");
+        return game;
+    }
+
     /// <summary>Quits this game and starts it again on the same data folder.</summary>
     public Game Restart()
     {

@@ -22,17 +22,11 @@ public class HarvestTests
         game.Run("wait 1.1");
     }
 
-    static Game Started()
-    {
-        Game game = Game.New();
-        game.Run("tap Start/button_start");
-        return game;
-    }
 
     [Fact]
     public void HarvestShowsTheFlowerItsPointsAndSeedsAndRecordsIt()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Bloom(game);
         int f = SaveData.Instance.flowerIndex;
         FlowerData flower = CSVData.flowerDataList[f];
@@ -75,7 +69,7 @@ public class HarvestTests
     [Fact]
     public void PointsFollowFoodAndPremiumUpToTheCapAndSeedsFollowTheCount()
     {
-        Started();
+        Game.Started();
         int p = CSVData.flowerDataList[0].flower_point;
         Assert.Equal(new[] { p, (int)(p * 1.2f), (int)(p * 1.5f), p * 2, (int)(p * 1.2f * 2), p * 3 },
             new[] { (1, 0), (5, 0), (6, 0), (1, 1), (5, 1), (6, 1) }.Select(c => Harvest(c.Item1, 1, c.Item2).np));
@@ -94,7 +88,7 @@ public class HarvestTests
     [Fact]
     public void HistoryKeepsTheLast20AndTheAchievementComesOnce()
     {
-        Started();
+        Game.Started();
         for (int i = 0; i < 21; i++)
         {
             Priv.Get<RirekiData>(Z, "rirekiData").hachi = i % 8;
@@ -110,7 +104,7 @@ public class HarvestTests
     [Fact]
     public void FourthHarvestInARowTiresTheCatUnlessAFlagStopsIt()
     {
-        Started();
+        Game.Started();
         for (int i = 0; i < 3; i++) { Harvest(1, 1, 0); Z.setTukare(); }
         Assert.Equal(SaibaiZahyou02.State.s_idle, SaveData.Instance.state);
         Harvest(1, 1, 0);
@@ -141,7 +135,7 @@ public class HarvestTests
     [Fact]
     public void TiredCatCountsDownTenMinutesAndAVideoEndsIt()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Tire(game);
         Assert.Equal(SaibaiZahyou02.State.s_tukare, SaveData.Instance.state);
         Assert.True(game.Shown("Saibai/p_tukare"));
@@ -162,7 +156,7 @@ public class HarvestTests
     [Fact]
     public void TiredPanelOpensPremiumAndShopAndTirednessEndsAfterARestart()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Tire(game);
         game.Run("tap Saibai/p_tukare/button_goshop\nwait 0.2");
         Assert.True(game.Shown("Menu/p_premium"));
@@ -183,7 +177,7 @@ public class HarvestTests
     [Fact]
     public void BothHistoryViewsShowTheThreeLatestOldestFirst()
     {
-        Game game = Started();
+        Game game = Game.Started();
         string Screen(string opener, string view) =>
             game.Run("tap " + opener + "\nwait 0.2\nshow " + view);
         foreach (int records in new[] { 0, 1, 2, 5 })
@@ -214,7 +208,7 @@ public class HarvestTests
     [Fact]
     public void BookShowsOwnedFlowersAndOpensTheirDetail()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Bloom(game);
         int f = SaveData.Instance.flowerIndex;
         string[] slots = { "button_flower41", "button_flower2", "button_flower3", "button_flower4", "button_flower5" };

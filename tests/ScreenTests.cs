@@ -11,12 +11,6 @@ public class ScreenTests
     const string Bubble = "Saibai/p_mid/p_midbot/midbot_hukidasi.png";
     const string Cat = "Saibai/p_mid/neko";
 
-    static Game Started()
-    {
-        Game game = Game.New();
-        game.Run("tap Start/button_start");
-        return game;
-    }
 
     static string TipNumber(Game game)
     {
@@ -26,7 +20,7 @@ public class ScreenTests
     [Fact]
     public void FirstSixTipsComeInOrderAcrossRestartsThenRandomFromTheSeventh()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Assert.Equal("1", TipNumber(game));
         game.Run("tap " + Paw);
         Assert.Equal("2", TipNumber(game));
@@ -46,7 +40,7 @@ public class ScreenTests
     [Fact]
     public void TiredOrWitheredCatIgnoresTaps()
     {
-        Game game = Started();
+        Game game = Game.Started();
         Animator cat = game.Obj(Cat).GetComponent<Animator>();
         foreach (SaibaiZahyou02.State s in new[] { SaibaiZahyou02.State.s_tukare, SaibaiZahyou02.State.s_kareta })
         {
@@ -62,7 +56,7 @@ public class ScreenTests
     [Fact]
     public void HeaderFollowsThePointsAndDebugAddsMatatabi()
     {
-        Game game = Started();
+        Game game = Game.Started();
         SaveData.Instance.neko_point = 1234;
         SaveData.Instance.sponsor_lv = 7;
         game.Run("tap header/button_debug\nwait 0.1");
@@ -72,7 +66,7 @@ public class ScreenTests
     [Fact]
     public void BubbleTapSpreadsTenStarsThatGoAwayAndRunsItsClick()
     {
-        Game game = Started();
+        Game game = Game.Started();
         game.Run("tap " + Bubble);
         // The pointer down plays the pi sound on the effect source; the click runs the cat tap.
         Assert.Equal(("2", "Sound/s_pi"), (TipNumber(game), SoundController.Instance.GetComponents<AudioSource>()[1].clip.name));
@@ -89,7 +83,7 @@ public class ScreenTests
     [Fact]
     public void EachSoundPlaysOnItsSource()
     {
-        Started();
+        Game.Started();
         SoundController s = SoundController.Instance;
         AudioSource[] sources = s.GetComponents<AudioSource>();
         foreach (var (play, clip) in new (System.Action, string)[] { (s.play_ta_da, "s_ta_da"), (s.play_kare, "s_kare"), (s.play_lvup, "s_lvup"), (s.play_pi, "s_pi"), (s.play_pirori, "s_pirori") })
@@ -111,7 +105,7 @@ public class ScreenTests
     [Fact]
     public void CatLoopsItsAnimationsByStateAndReactsToATap()
     {
-        Game game = Started();
+        Game game = Game.Started();
         game.Run("wait 0.05");
         // Idle: 1 seven times, 2 four times, 3 four times, 4 twice, then 1 again.
         Assert.Equal("1 1 1 1 1 1 2 2 2 2 3 3 3 3 4 4 1 1", string.Join(" ", Loop(game, 18)));
@@ -134,7 +128,7 @@ public class ScreenTests
     [Fact]
     public void HeaderButtonsRunTheHarvestEffectAndTheTestHandler()
     {
-        Game game = Started();
+        Game game = Game.Started();
         game.Run("tap header/button_harvest");
         Assert.True(game.Shown("Harvest"));
         Assert.Equal("PNG/hoshi01", game.Obj("Harvest/hana/hoshi01").GetComponent<Image>().sprite.name);

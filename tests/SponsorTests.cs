@@ -96,8 +96,7 @@ public class SponsorTests
     [Fact]
     public void BalloonBonusPlaysAVideoWithoutCooldownAndBackReturnsToCultivation()
     {
-        Game game = Game.New();
-        game.Run("tap Start/button_start");
+        Game game = Game.Started();
         // The half hour has come.
         Fuusen.Instance.fuusenActive = Fuusen.Instance.fuusenFlag = true;
         Fuusen.Instance.setFuusenActive();

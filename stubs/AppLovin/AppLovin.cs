@@ -9,7 +9,7 @@ using UnityStandIn;
 
 public static class AppLovin
 {
-    public const float AdSeconds = 3f;
+    const float AdSeconds = 3f;
 
     static bool ready;
     static string listener;

@@ -42,11 +42,7 @@ namespace UnityEngine
             Begin(name + "=" + value);
         }
 
-        public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
-
         public void SetBool(string name, bool value) { bools[name] = value; }
-
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
 
         void Begin(string state)
         {

@@ -35,7 +35,6 @@ namespace UnityEngine
     {
         internal static double now;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)now; } }
         public static float timeScale = 1f;
     }
 
@@ -51,7 +50,6 @@ namespace UnityEngine
     {
         static System.Random rnd = new System.Random();
         public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
     }
 
     public struct Vector2
@@ -92,7 +90,7 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -157,10 +155,7 @@ namespace UnityEngine
 
     public class Sprite : Object { }
 
-    public class Texture : Object
-    {
-        public int width, height;
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture { }
 
@@ -176,8 +171,6 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
-
         public static Object Load(string path) { return Load<Object>(path); }
 
         /// <summary>Data files load from the Resources folder; art the project does not ship loads as a
@@ -187,7 +180,7 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(path)) return null;
             if (typeof(T).IsAssignableFrom(typeof(TextAsset)))
             {
-                string file = new[] { ".csv", ".txt" }.Select(e => Path.Combine(Root, path + e)).FirstOrDefault(File.Exists);
+                string file = new[] { ".csv", ".txt" }.Select(e => Path.Combine(AppContext.BaseDirectory, "Resources", path + e)).FirstOrDefault(File.Exists);
                 return file == null ? null : (T)(Object)new TextAsset { name = path, text = File.ReadAllText(file) };
             }
             var placeholder = (T)Activator.CreateInstance(typeof(T));

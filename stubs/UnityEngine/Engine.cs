@@ -214,7 +214,7 @@ namespace UnityStandIn
 
         static Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
 
-        public static MethodInfo FindMethod(Type type, string name)
+        internal static MethodInfo FindMethod(Type type, string name)
         {
             string key = type.FullName + "::" + name;
             if (methodCache.TryGetValue(key, out MethodInfo cached)) return cached;
