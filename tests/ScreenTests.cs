@@ -126,7 +126,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void HeaderButtonsRunTheHarvestEffectAndTheTestHandler()
+    public void HeaderAndTabBarButtonsRunTheirHandlers()
     {
         Game game = Game.Started();
         game.Run("tap header/button_harvest");
@@ -135,6 +135,10 @@ public class ScreenTests
         game.Run("wait 2.1\ntap header/button_test");
         Assert.Equal((false, true), (game.Shown("Harvest"), game.Shown("Saibai/window/p_syuukaku")));
         Assert.Contains("ButtonOn", System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "Player.log")));
+        // A tab's pointer-up reaches the tab bar's SButtonBot, which plays the pirori sound.
+        AudioSource.lastPlayed = null;
+        game.Run("tap tabs/tab_zukan");
+        Assert.Equal("Sound/s_pirori", AudioSource.lastPlayed.name);
         Assert.Empty(Engine.Errors);
     }
 }
