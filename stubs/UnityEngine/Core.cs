@@ -202,8 +202,7 @@ namespace UnityEngine
             {
                 var fields = new List<MemberInfo>();
                 for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-                    fields.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .Where(f => (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly));
+                    fields.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(Serialized));
                 return fields;
             }
 
@@ -222,6 +221,13 @@ namespace UnityEngine
                 c.CreatorParameters.Clear();
                 return c;
             }
+        }
+
+        /// <summary>Unity's rule, for saving and for Instantiate: public or [SerializeField], not
+        /// [NonSerialized], not readonly.</summary>
+        internal static bool Serialized(FieldInfo f)
+        {
+            return (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly;
         }
 
         static JsonSerializerSettings settings = new JsonSerializerSettings { ContractResolver = new UnityRules() };

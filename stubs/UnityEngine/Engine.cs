@@ -355,11 +355,7 @@ namespace UnityStandIn
             }
             for (Type t = src.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsNotSerialized;
-                    if (!serialized) continue;
-                    f.SetValue(dst, Remap(f.GetValue(src), map));
-                }
+                    if (JsonUtility.Serialized(f)) f.SetValue(dst, Remap(f.GetValue(src), map));
         }
 
         internal static object Remap(object v, Dictionary<Object, Object> map)
