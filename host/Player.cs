@@ -175,6 +175,7 @@ public class Player
                 case ButtonController bc: if (bc.interactableFlag != 1) parts.Add("[press off]"); break;
                 case Toggle toggle: parts.Add("[tab " + (toggle.isOn ? "on" : "off") + (toggle.interactable ? "" : ", locked") + "]"); break;
                 case InputField field: parts.Add("[input \"" + field.text + "\"]"); break;
+                case Animator animator: if (animator.currentState != null) parts.Add("anim=" + animator.currentState); break;
             }
         }
         if (!parts.Any(p => p.StartsWith("[")) && go.GetComponents<IEventSystemHandler>().Length > 0) parts.Add("[tap]");

@@ -25,6 +25,7 @@ public class RewardZahyou : MonoBehaviour {
 		gameObject.SetActive(false);
 		// 1 means closing hands off to the linked toggle instead of the click sound.
 		if (fronTukareFlag==1) {
+			fronTukareFlag = 0;
 			saibai.isOn = true;
 		}else{
             SoundController.Instance.play_pi();

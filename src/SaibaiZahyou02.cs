@@ -419,8 +419,6 @@ public class SaibaiZahyou02 : MonoBehaviour {
 
         rirekiData.Load();
         flowerIndex = SaveData.Instance.flowerIndex;
-        flower_count = SaveData.Instance.flower_count;
-        Khachi = SaveData.Instance.Khachi;
 		updateSaibaiSet(rirekiData);
 
         if (SaveData.Instance.state == State.s_saibai) {

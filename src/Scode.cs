@@ -96,6 +96,7 @@ public class Scode : MonoBehaviour
 			SaveData.Instance.neko_point = 999999;
 		}
 		SaveData.Instance.num_t_mata += 10;
+		SaveData.Instance.Save ();
 		kanryou ();
 	}
 

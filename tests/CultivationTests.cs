@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
@@ -179,8 +180,8 @@ public class CultivationTests
         Game game = Game.Started();
         Plant(game);
         SaveData.Instance.num_n_mata = 1;
-        game.Run("tap header/button_debug\ntap " + Bot + "button_midbot_matatabi.png");
-        Assert.Equal(("x1", "x40"), (game.Text(Mata + "p_use01/text_left_30_0_matatabi01"), game.Text(Mata + "p_use02/text_left_30_0_matatabi02")));
+        game.Run("tap " + Bot + "button_midbot_matatabi.png");
+        Assert.Equal(("x1", "x0"), (game.Text(Mata + "p_use01/text_left_30_0_matatabi01"), game.Text(Mata + "p_use02/text_left_30_0_matatabi02")));
         int left = Water.Instance.flower_counter;
         game.Run("tap " + Mata + "p_use01/use01back.png");
         Assert.Equal((left - left / 2, left / 2, 0), (Water.Instance.flower_counter, PlayerPrefs.GetInt("k_matatabi_counter"), SaveData.Instance.num_n_mata));
@@ -189,10 +190,13 @@ public class CultivationTests
 
         // The buy buttons go to the store, which answers unpaid.
         game.Run("tap " + Mata + "p_buy01/buy01back.png\ntap " + Bot + "button_midbot_matatabi.png\ntap " + Mata + "p_buy02/buy02back.png");
-        Assert.Equal((0, 40), (SaveData.Instance.num_n_mata, SaveData.Instance.num_t_mata));
+        Assert.Equal((0, 0), (SaveData.Instance.num_n_mata, SaveData.Instance.num_t_mata));
+        UnityPurchasing.ApprovePurchasesForTest = true;
+        game.Run("tap " + Bot + "button_midbot_matatabi.png\ntap " + Mata + "p_buy02/buy02back.png");
+        UnityPurchasing.ApprovePurchasesForTest = false;
 
-        game.Run("tap " + Bot + "button_midbot_matatabi.png\ntap " + Mata + "p_use02/use02back.png\nwait 1.1");
-        Assert.Equal((SaibaiZahyou02.State.s_syuukakku, 39), (SaveData.Instance.state, SaveData.Instance.num_t_mata));
+        game.Run("tap Window02Zahyou/p_kanryou/button_ok\ntap " + Bot + "button_midbot_matatabi.png\ntap " + Mata + "p_use02/use02back.png\nwait 1.1");
+        Assert.Equal((SaibaiZahyou02.State.s_syuukakku, 1), (SaveData.Instance.state, SaveData.Instance.num_t_mata));
     }
 
     [Fact]

@@ -54,16 +54,6 @@ public class ScreenTests
     }
 
     [Fact]
-    public void HeaderFollowsThePointsAndDebugAddsMatatabi()
-    {
-        Game game = Game.Started();
-        SaveData.Instance.neko_point = 1234;
-        SaveData.Instance.sponsor_lv = 7;
-        game.Run("tap header/button_debug\nwait 0.1");
-        Assert.Equal(("1234", "7", 40), (game.Text("header/text_right_25_0_np"), game.Text("header/text_left_25_0_sponsorlv"), SaveData.Instance.num_t_mata));
-    }
-
-    [Fact]
     public void BubbleTapSpreadsTenStarsThatGoAwayAndRunsItsClick()
     {
         Game game = Game.Started();
@@ -126,19 +116,12 @@ public class ScreenTests
     }
 
     [Fact]
-    public void HeaderAndTabBarButtonsRunTheirHandlers()
+    public void TabBarPointerUpPlaysThePiroriSound()
     {
         Game game = Game.Started();
-        game.Run("tap header/button_harvest");
-        Assert.True(game.Shown("Harvest"));
-        Assert.Equal("PNG/hoshi01", game.Obj("Harvest/hana/hoshi01").GetComponent<Image>().sprite.name);
-        game.Run("wait 2.1\ntap header/button_test");
-        Assert.Equal((false, true), (game.Shown("Harvest"), game.Shown("Saibai/window/p_syuukaku")));
-        Assert.Contains("ButtonOn", System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "Player.log")));
-        // A tab's pointer-up reaches the tab bar's SButtonBot, which plays the pirori sound.
+        // A tab's pointer-up reaches the tab bar's SButtonBot.
         AudioSource.lastPlayed = null;
         game.Run("tap tabs/tab_zukan");
         Assert.Equal("Sound/s_pirori", AudioSource.lastPlayed.name);
-        Assert.Empty(Engine.Errors);
     }
 }

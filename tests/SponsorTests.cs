@@ -10,6 +10,7 @@ using Xunit;
 public class SponsorTests
 {
     const string Video = "CM/obj_douga/button_douga";
+    const string Countdown = "CM/obj_kaihuku_txt/text_right_36_2_kaihuku";
 
     static Game OnSponsorTab()
     {
@@ -34,14 +35,14 @@ public class SponsorTests
             game.Text("RewardZahyou/text_right_40_3_np"), game.Text("RewardZahyou/text_right_40_3_matatabi")));
         Assert.Equal(("2", "140", "2"), (game.Text("CM/text_center_120_0_sponsorlv"), game.Text("CM/text_right_40_3_np"), game.Text("header/text_left_25_0_sponsorlv")));
         Assert.Equal((false, true), (game.Shown(Video), game.Shown("CM/obj_kaihuku")));
-        Assert.Matches("^(30:00|29:59)$", game.Text("CM/text_right_36_2_kaihuku"));
+        Assert.Matches("^(30:00|29:59)$", game.Text(Countdown));
         game.Run("tap RewardZahyou/button_back");
         Assert.False(game.Shown("RewardZahyou"));
 
         // The cooldown ends: the video button returns.
         Priv.Set(CMDouga.Instance, "nextDt_Ticks", DateTime.Now.Ticks + TimeSpan.FromSeconds(0.5).Ticks);
         game.Run("wait 1.1");
-        Assert.Equal(("00:00", true), (game.Text("CM/text_right_36_2_kaihuku"), game.Shown(Video)));
+        Assert.Equal(("00:00", true), (game.Text(Countdown), game.Shown(Video)));
         Assert.Empty(Engine.Errors);
     }
 
@@ -52,10 +53,10 @@ public class SponsorTests
         SaveData.Instance.dmdouga_dt_Ticks = DateTime.Now.Ticks + TimeSpan.FromSeconds(100.5).Ticks;
         SaveData.Instance.Save();
         game.Run("tap tabs/tab_saibai\ntap tabs/tab_cm\nwait 0.1");
-        Assert.Equal(("01:40", false), (game.Text("CM/text_right_36_2_kaihuku"), game.Shown(Video)));
+        Assert.Equal(("01:40", false), (game.Text(Countdown), game.Shown(Video)));
         game = game.Restart();
         game.Run("tap Start/button_start\ntap tabs/tab_cm\nwait 0.1");
-        Assert.Matches("^01:(40|39)$", game.Text("CM/text_right_36_2_kaihuku"));
+        Assert.Matches("^01:(40|39)$", game.Text(Countdown));
         Assert.False(game.Shown(Video));
 
         SaveData.Instance.dmdouga_dt_Ticks = DateTime.Now.Ticks - 1;
@@ -118,6 +119,9 @@ public class SponsorTests
         game.Run("tap Saibai/p_mid/p_midtop/neko02/bouns\nwait 3.5");
         Assert.True(game.Shown("CM"));
         Assert.Equal((3, 0L, 0), (SaveData.Instance.sponsor_lv, SaveData.Instance.dmdouga_dt_Ticks, CMZahyou.Instance.fronTukareFlag));
+        // That reward's back stays on the sponsor tab.
+        game.Run("tap RewardZahyou/button_back");
+        Assert.Equal((true, false), (game.Shown("CM"), game.Shown("Saibai")));
         Assert.Empty(Engine.Errors);
     }
 

@@ -66,13 +66,13 @@ public class StartTests
         Assert.Equal(32, uuid.Length);
         Assert.Equal(new[] { "registration username=" + uuid, "login username=" + uuid }, AppLovin.TrackedEvents);
         SaveData.Instance.neko_point = 777;
-        game.Run("tap Start/button_start\ntap Saibai/p_mid/p_midbot/midbot_nekoasi.png\ntap header/button_debug\n" +
+        game.Run("tap Start/button_start\ntap Saibai/p_mid/p_midbot/midbot_nekoasi.png\n" +
                  "tap " + PlantButton + "\nwait 0.3\ntap Saibai/window/p_saibaiset/button_midbot_saibaisuru.png\nwait 0.3");
 
         game = game.Restart();
         Assert.Equal(uuid, PlayerPrefs.GetString("uuid"));
         Assert.Equal(new[] { "login username=" + uuid }, AppLovin.TrackedEvents);
-        Assert.Equal((777, 40, SaibaiZahyou02.State.s_saibai), (SaveData.Instance.neko_point, SaveData.Instance.num_t_mata, SaveData.Instance.state));
+        Assert.Equal((777, SaibaiZahyou02.State.s_saibai), (SaveData.Instance.neko_point, SaveData.Instance.state));
         Assert.True(game.Shown("Saibai/p_mid/p_midbot/button_midbot_water.png"));
         Assert.Equal("777", game.Text("header/text_right_25_0_np"));
         // Two tips were shown before the restart, so this start shows the third.

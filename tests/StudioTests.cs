@@ -101,5 +101,9 @@ public class StudioTests
         game.Run("type " + Code + "input GARDEN2026\ntap " + Code + "button_send");
         Assert.True(game.Shown("Window02Zahyou/p_cerror"));
         Assert.Equal(5500, SaveData.Instance.neko_point);
+
+        // The grant was saved: it is there after a restart.
+        game = game.Restart();
+        Assert.Equal((5500, 10), (SaveData.Instance.neko_point, SaveData.Instance.num_t_mata));
     }
 }
