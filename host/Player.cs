@@ -122,7 +122,7 @@ public class Player
     {
         for (Transform t = go.transform; t != null; t = t.parent)
         {
-            T[] handlers = t.gameObject.GetComponents<T>().Where(h => ((Behaviour)(object)h).enabled).ToArray();
+            T[] handlers = t.gameObject.GetComponents<T>();
             if (handlers.Length == 0) continue;
             foreach (T h in handlers) Engine.Guard(() => call(h));
             return;

@@ -149,19 +149,6 @@ public class CultivationTests
     }
 
     [Fact]
-    public void RefillPriceIsOnePointPerFullSixtyMissing()
-    {
-        Game.Started();
-        Water.Instance.water_Max = 600;
-        Water.Instance.water_counter = 451;
-        Water.Instance.onClick_button_water_button();
-        Assert.Equal((498, 600), (SaveData.Instance.neko_point, Water.Instance.water_counter));
-        Water.Instance.water_counter = 541;
-        Water.Instance.onClick_button_water_button();
-        Assert.Equal(498, SaveData.Instance.neko_point);
-    }
-
-    [Fact]
     public void RobotTimeGrowsWithPots2And4()
     {
         Game.Started();

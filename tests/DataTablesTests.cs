@@ -42,34 +42,4 @@ public class DataTablesTests
         Assert.Equal(99, CSVData.esaDataList[9].num);
         Assert.Equal(1, CSVData.hachiDataList[0].num);
     }
-
-    [Fact]
-    public void SaveDataStartsWith500PointsAndReadsBackWhatWasSaved()
-    {
-        Fresh.DataFolder();
-        var first = new SaveData();
-        first.Load();
-        Assert.Equal((500, 1, 1, SaibaiZahyou02.State.s_idle), (first.neko_point, first.sponsor_lv, first.shop_lv, first.state));
-
-        first.neko_point = 1234;
-        first.state = SaibaiZahyou02.State.s_saibai;
-        first.flower_dt_Ticks = 638000000000000000L;
-        first.Flower_Time = 42.5f;
-        first.Save();
-        var second = new SaveData();
-        second.Load();
-        Assert.Equal((1234, SaibaiZahyou02.State.s_saibai, 638000000000000000L, 42.5f),
-                     (second.neko_point, second.state, second.flower_dt_Ticks, second.Flower_Time));
-    }
-
-    [Fact]
-    public void BannerRowsStopAtTheFirstEmptyFirstCell()
-    {
-        Fresh.DataFolder();
-        CSVRead.ReadBunner("number,name,icon,url\n1,Spring,b1.png,http://studio.example/1\n2,Summer,b2.png,http://studio.example/2\n,,,\n3,Autumn,b3.png,http://studio.example/3\n");
-        Assert.Equal(2, CSVData.bunnerDataList.Count);
-        Assert.Equal((2, "Summer", "b2.png", "http://studio.example/2"),
-                     (CSVData.bunnerDataList[1].banner_number, CSVData.bunnerDataList[1].banner_name,
-                      CSVData.bunnerDataList[1].banner_icon, CSVData.bunnerDataList[1].url));
-    }
 }

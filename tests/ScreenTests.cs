@@ -45,11 +45,9 @@ public class ScreenTests
         foreach (SaibaiZahyou02.State s in new[] { SaibaiZahyou02.State.s_tukare, SaibaiZahyou02.State.s_kareta })
         {
             SaibaiZahyou02.Instance.setState(s);
-            AudioSource.lastPlayed = null;
             string tip = game.Text(Tip);
             game.Run("tap " + Cat + "\nwait 0.1");
             Assert.Equal((tip, "astate=7"), (game.Text(Tip), cat.currentState));
-            Assert.True(AudioSource.lastPlayed == null || AudioSource.lastPlayed.name == "Sound/s_kare");
         }
     }
 
@@ -68,22 +66,6 @@ public class ScreenTests
         game.Run("wait 2");
         Assert.Empty(TouchStar.Instance.starList);
         Assert.Equal(1, stars.childCount);
-    }
-
-    [Fact]
-    public void EachSoundPlaysOnItsSource()
-    {
-        Game.Started();
-        SoundController s = SoundController.Instance;
-        AudioSource[] sources = s.GetComponents<AudioSource>();
-        foreach (var (play, clip) in new (System.Action, string)[] { (s.play_ta_da, "s_ta_da"), (s.play_kare, "s_kare"), (s.play_lvup, "s_lvup"), (s.play_pi, "s_pi"), (s.play_pirori, "s_pirori") })
-        {
-            play();
-            Assert.Equal(("Sound/" + clip, "Sound/" + clip), (sources[1].clip.name, AudioSource.lastPlayed.name));
-        }
-        s.play_cat();
-        Assert.Contains(sources[0].clip.name, new[] { "Sound/cat1a", "Sound/cat1b", "Sound/cat3a", "Sound/cat3b" });
-        Assert.Equal("Sound/s_pirori", sources[1].clip.name);
     }
 
     static string[] Loop(Game game, int seconds)

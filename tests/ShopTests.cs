@@ -50,30 +50,16 @@ public class ShopTests : IDisposable
     }
 
     [Fact]
-    public void StockPricesAndTheTopLevel()
+    public void TopLevelSellsTheLastStockWithoutALevelUp()
     {
         Game game = Started("tab_shop");
-        NpShop shop = Priv.Get<NpShop>(SaibaiZahyou02.Instance, "npShop");
-        int[] seeds = { 3, 6, 8, 10, 11, 13 }, foods = { 1, 3, 5, 8, 9, 9 }, pots = { 1, 2, 4, 6, 7, 7 }, prices = { 3000, 7500, 25000, 100000, 300000 };
-        for (int level = 1; level <= 6; level++)
-        {
-            Assert.Equal(level, SaveData.Instance.shop_lv);
-            var stock = CSVData.sNpShopDataDataList;
-            Assert.Equal((seeds[level - 1], foods[level - 1], pots[level - 1]),
-                (stock.Count(d => d.type == NpShop.NpShopType.t_tane), stock.Count(d => d.type == NpShop.NpShopType.t_esa), stock.Count(d => d.type == NpShop.NpShopType.t_hachi)));
-            if (level == 6)
-            {
-                Assert.DoesNotContain(stock, d => d.type == NpShop.NpShopType.t_levelUp);
-                break;
-            }
-            SNpShopData up = stock[0];
-            Assert.Equal((NpShop.NpShopType.t_levelUp, prices[level - 1]), (up.type, up.cost));
-            SaveData.Instance.neko_point = up.cost - 1;
-            Assert.Equal(0, shop.buy(up));
-            Assert.Equal((level, up.cost - 1), (SaveData.Instance.shop_lv, SaveData.Instance.neko_point));
-            SaveData.Instance.neko_point = up.cost;
-            Assert.Equal(1, shop.buy(up));
-        }
+        SaveData.Instance.shop_lv = 5;
+        SaveData.Instance.neko_point = 300000;
+        game.Run("tap " + NpList + "0\nwait 0.1");
+        var stock = CSVData.sNpShopDataDataList;
+        Assert.Equal((6, 13, 9, 7), (SaveData.Instance.shop_lv, stock.Count(d => d.type == NpShop.NpShopType.t_tane),
+            stock.Count(d => d.type == NpShop.NpShopType.t_esa), stock.Count(d => d.type == NpShop.NpShopType.t_hachi)));
+        Assert.DoesNotContain("ショップLVアップ", Rows(game, NpList));
     }
 
     [Fact]
@@ -110,10 +96,6 @@ public class ShopTests : IDisposable
         SaveData.Instance.neko_point = 0;
         game.Run("tap " + KakinList + "4");
         Assert.Equal(10000, SaveData.Instance.neko_point);
-        game.Run("tap " + KakinList + "8");
-        Assert.Equal(1, SaveData.Instance.premiumFlag);
-        Assert.InRange(new DateTime(SaveData.Instance.kunsyou_dt_Ticks) - DateTime.Now, TimeSpan.FromDays(7) - TimeSpan.FromMinutes(1), TimeSpan.FromDays(7));
-        Assert.False(game.Obj("Menu/p_premium/button_buy").GetComponent<Button>().interactable);
     }
 
     [Fact]

@@ -35,7 +35,6 @@ namespace UnityEngine
     {
         internal static double now;
         public static float deltaTime { get; internal set; }
-        public static float timeScale = 1f;
     }
 
     public static class Mathf
@@ -72,9 +71,8 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
         public static Quaternion identity { get { return new Quaternion(); } }
-        public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerAngles = new Vector3(x, y, z) }; }
+        public static Quaternion Euler(float x, float y, float z) { return new Quaternion(); }
     }
 
     public struct Color
@@ -244,10 +242,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal bool done;
-    }
+    public sealed class Coroutine : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : System.Collections.IEnumerator
     {

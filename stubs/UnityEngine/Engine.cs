@@ -252,7 +252,6 @@ namespace UnityStandIn
             public object wait;
             public double resumeAt;
             public bool done;
-            public Coroutine handle = new Coroutine();
 
             public bool Ready()
             {
@@ -260,9 +259,7 @@ namespace UnityStandIn
                 switch (wait)
                 {
                     case WaitForSeconds _: return Time.now >= resumeAt - 1e-6;
-                    case CustomYieldInstruction c: return !c.keepWaiting;
                     case AsyncOperation op: return op.isDone;
-                    case Coroutine co: return co.done;
                     default: return true;
                 }
             }
@@ -279,7 +276,7 @@ namespace UnityStandIn
             r.stack.Push(e);
             routines.Add(r);
             Advance(r);
-            return r.handle;
+            return new Coroutine();
         }
 
         static void Advance(Routine r)
@@ -290,7 +287,7 @@ namespace UnityStandIn
                 if (!top.MoveNext())
                 {
                     r.stack.Pop();
-                    if (r.stack.Count == 0) { r.done = true; r.handle.done = true; return; }
+                    if (r.stack.Count == 0) { r.done = true; return; }
                     continue;
                 }
                 object y = top.Current;
@@ -362,12 +359,6 @@ namespace UnityStandIn
         {
             if (v is Object o) return map.TryGetValue(o, out Object m) ? m : o;
             if (v is UnityEngine.Events.UnityEventBase e) return e.CloneFor(map);
-            if (v is IList list && v.GetType().IsGenericType)
-            {
-                var copy = (IList)Activator.CreateInstance(v.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
-                return copy;
-            }
             return v;
         }
     }

@@ -12,7 +12,6 @@ using UnityStandIn;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     public abstract class UnityEventBase
     {
@@ -53,7 +52,7 @@ namespace UnityEngine.Events
             return copy;
         }
 
-        protected abstract void CopyRuntime();
+        protected virtual void CopyRuntime() { }
     }
 
     public class UnityEvent : UnityEventBase
@@ -70,14 +69,7 @@ namespace UnityEngine.Events
 
     public class UnityEvent<T0> : UnityEventBase
     {
-        List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void Invoke(T0 arg0)
-        {
-            InvokePersistent(arg0, true);
-            foreach (UnityAction<T0> a in calls.ToList()) a(arg0);
-        }
-        protected override void CopyRuntime() { calls = new List<UnityAction<T0>>(calls); }
+        public void Invoke(T0 arg0) { InvokePersistent(arg0, true); }
     }
 }
 

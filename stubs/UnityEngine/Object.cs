@@ -92,15 +92,11 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Finds an active object by name, or by a '/' path from a root object.</summary>
+        /// <summary>Finds an active object by name.</summary>
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Engine.objects.ToList())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (name.Contains("/")) { if (Engine.PathOf(go) == name.TrimStart('/')) return go; }
-                else if (go.name == name) return go;
-            }
+                if (go.activeInHierarchy && go.name == name) return go;
             return null;
         }
 

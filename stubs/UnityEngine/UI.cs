@@ -55,7 +55,6 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : MonoBehaviour
     {
-        public bool allowSwitchOff;
         internal List<Toggle> toggles = new List<Toggle>();
     }
 
@@ -90,7 +89,7 @@ namespace UnityEngine.UI
         public void OnPointerClick(PointerEventData eventData)
         {
             if (!interactable || !gameObject.activeInHierarchy) return;
-            if (m_IsOn && m_Group != null && !m_Group.allowSwitchOff) return;
+            if (m_IsOn && m_Group != null) return;
             isOn = !m_IsOn;
         }
     }
