@@ -29,13 +29,11 @@ public class CSVRead : MonoBehaviour
  
 		for (int i = 1; i <data.Count; i++)
 		{
-			// Reads data[i][2] before the empty-row check, so a blank line with fewer than three
-			// cells throws IndexOutOfRange instead of ending the loop.
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-			
 			if(data[i][0].Length == 0){
 				break;
 			}
+
+			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
 
 
 			BunnerData Bnr = new BunnerData();
@@ -82,12 +80,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int i = 1; i <data.Count; i++)
 		{
-			// As in the banner reader, this indexes three cells before the blank-row check runs.
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 			if(data[i][0].Length == 0){
 				break;
 			}
+
+			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
 
 
 			MenuData Bnr = new MenuData();
@@ -138,11 +135,11 @@ public class CSVRead : MonoBehaviour
 		// Every column in the sponsor table is parsed as int, so all three cells must be numeric.
 		for (int i = 1; i <data.Count; i++)
 		{
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 			if(data[i][0].Length == 0){
 				break;
 			}
+
+			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
 
 
 			CmData Bnr = new CmData();
@@ -183,11 +180,11 @@ public class CSVRead : MonoBehaviour
 		// The machine table needs four cells per row; effect and cost must be integers.
 		for (int i = 1; i <data.Count; i++)
 		{
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 			if(data[i][0].Length == 0){
 				break;
 			}
+
+			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
 
 
 			MachineData Bnr = new MachineData();
@@ -231,13 +228,11 @@ public class CSVRead : MonoBehaviour
 
 		for (int i = 1; i <data.Count; i++)
 		{
-			// The format string reads cell 3 before the empty check, so rows need at least four
-			// cells even when the loop would stop on them.
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, data[i][0], data[i][1], data[i][2], data[i][3]);
-
 			if(data[i][0].Length == 0){
 				break;
 			}
+
+			string test = string.Format("{0} : {1},{2},{3},{4}", i, data[i][0], data[i][1], data[i][2], data[i][3]);
 
 
 			SKakinData Bnr = new SKakinData();

@@ -14,6 +14,7 @@ public class ImageDownloder : MonoBehaviour
  
         var www = new WWW(url);
         yield return www;
+        if (!string.IsNullOrEmpty(www.error)) yield break;
  
         var rawImage = GetComponent<RawImage>();
         rawImage.texture = www.textureNonReadable;

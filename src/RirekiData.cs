@@ -13,9 +13,6 @@ public class RirekiData
 	[SerializeField]public int hachi;
 	[SerializeField]public int esa;
 	[SerializeField]public int np;
-	/// <summary>
-	/// atane and np are written by Save but not copied back by Load.
-	/// </summary>
 	[SerializeField]public int[] atane = new int[3];
 
 	/// <summary>
@@ -48,6 +45,8 @@ public class RirekiData
 		this.tane02 = s.tane02;
 		this.hachi = s.hachi;
 		this.esa = s.esa;
+		this.np = s.np;
+		this.atane = s.atane;
 	}
 
 	public void Save() {

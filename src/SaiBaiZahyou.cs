@@ -86,7 +86,7 @@ public class SaibaiZahyou : MonoBehaviour {
 	private int Tt2;            //種2のtane_typeの値を受け取る変数
 	
     //Ktane_flag専用の値を受け取る変数
-    private int tane_flag;		//種を植えた時と収穫した時に変更される値
+    private int tane_flag = -1;		//種を植えた時と収穫した時に変更される値
     
     //ランクを計算するのに使う変数
     private int Tg;
@@ -310,6 +310,10 @@ public class SaibaiZahyou : MonoBehaviour {
     public void Saibai_Start_ButtonOn()
 	{
 		Debug.Log("OnSaibaiStartButtonClicked");
+		// A new planting stops the previous one's growth, water and wilt coroutines.
+		StopAllCoroutines();
+		flowertodie_time = 0;
+		text_flowertodie_time_text.text = string.Empty;
 		 	
         SaibaiFlowerRank();	//花のランク
 		SaibaiFlowerType();	//花のタイプ
@@ -326,16 +330,15 @@ public class SaibaiZahyou : MonoBehaviour {
 
 		//水やりの回復値
         recovery_water = CSVData.waterDataList[Kwater].water_effect;
+
+		//bar作成
+		syuukakubar_image.fillAmount = 1f;
+		hosuibar_image.fillAmount = 1f;
 		
         //水を减少させるコルーチン
         StartCoroutine(WaterGensyou());
         //水の减るまでの時間を表示するコルーチン
         StartCoroutine(WaterGensyou_time());
-	
-
-		//bar作成
-		syuukakubar_image.fillAmount = 1f;
-		hosuibar_image.fillAmount = 1f;
 	}
 
 
@@ -344,11 +347,11 @@ public class SaibaiZahyou : MonoBehaviour {
 		if(water>0)
 		{
 			// This is the bar's share per water unit, and 5 units are then removed. For example, a
-			// full bar with 20 water loses 0.05*5 = 0.25. With fewer than 5 units left, water goes
-			// below zero. Unity clamps fillAmount to 0..1, so the bar stops at empty.
+			// full bar with 20 water loses 0.05*5 = 0.25. With fewer than 5 units left, water stops
+			// at zero. Unity clamps fillAmount to 0..1, so the bar stops at empty.
 			amount_hosui=hosuibar_image.fillAmount / water;
 			Debug.Log(amount_hosui+ "kakunin");
-            water -= 5;
+            water = Math.Max(water - 5, 0);
             water_counter = water * 60;
             hosuibar_image.fillAmount = hosuibar_image.fillAmount - amount_hosui * 5;
             Debug.Log(hosuibar_image.fillAmount + "水のタブバー");	
@@ -360,6 +363,7 @@ public class SaibaiZahyou : MonoBehaviour {
 		// Harvest does nothing unless the Flower coroutine has finished (tane_flag 0).
 		if(tane_flag == 0)
 		{
+			tane_flag = -1;
 			// Zeroing water lets WaterGensyou and WaterGensyou_time end their loops on their next
 			// tick.
 			water = 0;
@@ -458,8 +462,8 @@ public class SaibaiZahyou : MonoBehaviour {
 	{
 		Debug.Log("SaibaiFlowerRank()の処理");
 		//tane_numberの値から花のランクを決めるのに使うtane_gradeを抜き出す
-        Tg1 = CSVData.taneDataList[Ktane1].tane_grade;
-		Tg2 = CSVData.taneDataList[Ktane2].tane_grade;
+        Tg1 = CSVData.taneDataList[Ktane1-1].tane_grade;
+		Tg2 = CSVData.taneDataList[Ktane2-1].tane_grade;
 		Debug.Log("Tg1 = " +Tg1);
 		Debug.Log("Tg2 = " +Tg2);
 		
@@ -477,8 +481,8 @@ public class SaibaiZahyou : MonoBehaviour {
 		Debug.Log("Tg = " + Tg);
 		
 		//tane_pointの値からtane_rankを決めるのに使うtane_pointを抜き出す
-		Tp1 = CSVData.taneDataList[Ktane1].tane_point;
-		Tp2 = CSVData.taneDataList[Ktane2].tane_point;
+		Tp1 = CSVData.taneDataList[Ktane1-1].tane_point;
+		Tp2 = CSVData.taneDataList[Ktane2-1].tane_point;
 		Debug.Log("Tp1 = " +Tp1);
 		Debug.Log("Tp2 = " +Tp2);
 		
@@ -731,7 +735,8 @@ public class SaibaiZahyou : MonoBehaviour {
 		text_center_16_0_syuukakutaime_text.text = string.Format(string.Empty);
 		
 		// tane_flag states: 1 means planted and growing, 2 means the water ran out and the wilt
-		// countdown is running (set in Update), and 0 means bloomed and ready for harvest.
+		// countdown is running (set in Update), 0 means bloomed and ready for harvest, and -1
+		// means nothing planted or already harvested.
 		tane_flag = 0;		//花が咲いた時に書き換える
         Debug.Log("tane_flag = " + tane_flag);
 			
@@ -804,12 +809,12 @@ public class SaibaiZahyou : MonoBehaviour {
 		//水を減少させる/現在の当たり判定(Waterバー)を作り出す
 		if (hosuibar_image.fillAmount != 0) {
             //1分で何パーセント減るか変数;amount_hosuiに保存
-            amount_hosui = hosuibar_image.fillAmount / water_Max;
+            amount_hosui = 1f / water_Max;
 			Debug.Log(amount_hosui+ "kakunin");
         }
         if (hosuibar_image.fillAmount == 0)
         {
-            hosuibar_image.fillAmount = recovery_water / water_Max;
+            hosuibar_image.fillAmount = (float)recovery_water / water_Max;
             amount_hosui = 0;
         }
       
@@ -928,6 +933,10 @@ public class SaibaiZahyou : MonoBehaviour {
 			else if(water > 0)
 		    {
 				flowertodie_time=0;
+				if(tane_flag == 2)
+				{
+					tane_flag = 1;
+				}
 			    text_flowertodie_time_text.text =  string.Format(string.Empty);
 				
 				StartCoroutine(WaterGensyou());

@@ -258,6 +258,8 @@ public class SaibaiZahyou02 : MonoBehaviour {
         // Scene
         sample03 = transform.Find("sample03.png").gameObject;
         sample03_image = sample03.GetComponent<Image>();
+        cat001 = transform.Find("p_mid/cat001.png").gameObject;
+        cat001_Sound = cat001.GetComponent<AudioSource>();
 
         //====================================================
         // 栽培中の画像

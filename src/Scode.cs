@@ -110,6 +110,7 @@ public class Scode : MonoBehaviour
 		Debug.Log("responseCode= " + request.responseCode);
 		if (request.isError) {
 			Debug.Log (request.error);
+			showInputCodeError ();
 		} else {
 			if (request.responseCode == 200) {
 				string text = request.downloadHandler.text;
@@ -123,8 +124,11 @@ public class Scode : MonoBehaviour
 					Debug.Log ("Scode なんかエラー出た");
 					showInputCodeError ();
 				}
+			} else {
+				showInputCodeError ();
 			}
 		}
+		request.Dispose ();
 		Debug.Log ("Scode GetText end ---");
 	}
 

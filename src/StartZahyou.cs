@@ -56,6 +56,7 @@ public class StartZahyou : MonoBehaviour
 
 		var www = new WWW (url);
 		yield return www;
+		if (!string.IsNullOrEmpty (www.error)) yield break;
 		string t = www.text;
 
 		CSVRead.ReadBunner (t);
@@ -91,7 +92,7 @@ public class StartZahyou : MonoBehaviour
 		Debug.Log("url=" + url);
 		var www = new WWW (url);
 		yield return www;
-		data.tex = www.textureNonReadable;
+		if (string.IsNullOrEmpty (www.error)) data.tex = www.textureNonReadable;
 		count++;
 		if (count >= CSVData.bunnerDataList.Count) {
 			BannerController.Instance.Init ();

@@ -47,7 +47,7 @@ public class TouchStar : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		for (int i = 0; i < starList.Count; i++) {
+		for (int i = starList.Count - 1; i >= 0; i--) {
 			float sc = starList [i].transform.localScale.x;
 			if (sc < 0.01f) {
 				Destroy (starList [i]);

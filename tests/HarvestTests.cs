@@ -98,6 +98,12 @@ public class HarvestTests
         Assert.Equal(20, CSVData.loadRirekiData().Count);
         Assert.Single(AppLovin.TrackedEvents, e => e.StartsWith("achievement"));
         Assert.Equal(21, CSVData.flowerDataList[0].num);
+        // The planting record keeps the last harvest's points and seeds through a save and a load.
+        RirekiData record = Priv.Get<RirekiData>(Z, "rirekiData"), loaded = new RirekiData();
+        record.Save();
+        loaded.Load();
+        Assert.Equal(record.np, loaded.np);
+        Assert.Equal(record.atane, loaded.atane);
     }
 
     [Fact]

@@ -65,6 +65,9 @@ public class StudioTests
         game.Run("swipe Start/banner right\nwait 0.4\nswipe Start/banner right\nwait 0.4");
         Assert.Equal(new[] { false, false, true, false, false }, Markers(game, "r_number"));
         Assert.Contains("opened: http://studio.example/apps/3", game.Run("tap Start/banner"));
+        // A list that ends in a blank line, as a server may send it, is read up to that line.
+        CSVRead.ReadBunner("number,name,icon,url\n4,Winter garden,banner01.png,http://studio.example/apps/4\n\n");
+        Assert.Equal(4, CSVData.bunnerDataList.Count);
         Assert.Empty(Engine.Errors);
     }
 
@@ -72,9 +75,14 @@ public class StudioTests
     public void WithoutTheServerThereAreNoBannersAndNothingBreaks()
     {
         Game game = WithServer(false);
-        game.Run("wait 1\ntap Start/button_start");
+        game.Run("wait 1");
         Assert.Null(Center(game));
         Assert.Empty(CSVData.bunnerDataList);
+        // A code that cannot be checked shows the error panel.
+        game.Run("tap Start/button_code\nwait 0.1\ntype Window02Zahyou/p_code/input GARDEN2026\ntap Window02Zahyou/p_code/button_send");
+        game.Until(() => game.Shown("Window02Zahyou/p_cerror"));
+        Assert.True(game.Shown("Window02Zahyou/p_cerror"));
+        game.Run("tap Window02Zahyou/p_cerror/button_ok\ntap Start/button_start");
         Assert.Empty(Engine.Errors);
     }
 

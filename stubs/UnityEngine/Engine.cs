@@ -279,6 +279,11 @@ namespace UnityStandIn
             return new Coroutine();
         }
 
+        internal static void StopAllCoroutines(MonoBehaviour owner)
+        {
+            foreach (Routine r in routines) if (r.owner == owner) r.done = true;
+        }
+
         static void Advance(Routine r)
         {
             while (true)

@@ -85,7 +85,7 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string url;
         Task<HttpResponseMessage> response;
@@ -117,5 +117,7 @@ namespace UnityEngine.Networking
         public string error { get { return isError ? response.Exception?.GetBaseException().Message ?? "cancelled" : null; } }
 
         public long responseCode { get { return isDone && !isError ? (long)response.Result.StatusCode : 0; } }
+
+        public void Dispose() { if (response != null && response.IsCompletedSuccessfully) response.Result.Dispose(); }
     }
 }
