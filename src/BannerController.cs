@@ -114,9 +114,9 @@ public class BannerController : MonoBehaviour   , IPointerDownHandler, IPointerU
 
             // Positive when the finger moved left, e.g. bx 300 and x 250 gives 50, so the strip
             // moves left.
-            float rstore_pos = bx - eventData.position.x;
+            float dragDistance = bx - eventData.position.x;
 
-            if ( rstore_pos > 0 ) {
+            if ( dragDistance > 0 ) {
                  Debug.Log ("左へ");
                  startLeft();
             } else {

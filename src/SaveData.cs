@@ -65,9 +65,9 @@ public class SaveData
         string fileName = "/save/savedata.dat";
         string fileNameRireki = "/save/RirekiData.dat";
         string fileNameflowerpoint = "/save/FlowerData.dat";
-        string fileNaneTane = "/save/TaneData.dat";
-        string fileNaneHati = "/save/HachiData.dat";
-        string fileNaneEsa = "/save/EsaData.dat";
+        string fileNameTane = "/save/TaneData.dat";
+        string fileNameHachi = "/save/HachiData.dat";
+        string fileNameEsa = "/save/EsaData.dat";
         string fileNameRireki2 = "/save/rerekidata.dat";
 
         //file地削除
@@ -86,19 +86,19 @@ public class SaveData
             System.IO.File.Delete(Application.persistentDataPath + fileNameflowerpoint);
         }
         //種ファイル削除
-        if (System.IO.File.Exists(Application.persistentDataPath + fileNaneTane))
+        if (System.IO.File.Exists(Application.persistentDataPath + fileNameTane))
         {
-            System.IO.File.Delete(Application.persistentDataPath + fileNaneTane);
+            System.IO.File.Delete(Application.persistentDataPath + fileNameTane);
         }
         //肥料ファイル削除
-        if (System.IO.File.Exists(Application.persistentDataPath + fileNaneHati))
+        if (System.IO.File.Exists(Application.persistentDataPath + fileNameHachi))
         {
-            System.IO.File.Delete(Application.persistentDataPath + fileNaneHati);
+            System.IO.File.Delete(Application.persistentDataPath + fileNameHachi);
         }
         //餌ファイル削除
-        if (System.IO.File.Exists(Application.persistentDataPath + fileNaneEsa))
+        if (System.IO.File.Exists(Application.persistentDataPath + fileNameEsa))
         {
-            System.IO.File.Delete(Application.persistentDataPath + fileNaneEsa);
+            System.IO.File.Delete(Application.persistentDataPath + fileNameEsa);
         }
         //履歴ファイル削除
         if (System.IO.File.Exists(Application.persistentDataPath + fileNameRireki2))
