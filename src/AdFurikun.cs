@@ -34,10 +34,6 @@ public class AdFurikun : MonoBehaviour
     void Start()
     {
         Instance = this;
-
-        // Ad情報の取り出し
-        GameObject anchor_movieReward = GameObject.Find("AdfurikunMovieRewardUtility");
-        GameObject anchor_movieInterstitial = GameObject.Find("AdfurikunMovieInterstitialUtility");
     }
 
     void Update()

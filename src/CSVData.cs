@@ -87,10 +87,6 @@ public class CSVData
 
 		List<FlowerData> a_flowerDataList = JsonUtility.FromJson<Serialization<FlowerData>>(s).ToList ();
 
-		for (int i = 0; i < a_flowerDataList.Count; i++) 
-		{
-			string test = string.Format ("{0} : {1}", i, a_flowerDataList [i].num);
-		}
 		return a_flowerDataList;
 	}
 
@@ -124,10 +120,6 @@ public class CSVData
 
 		List<TaneData> a_taneDataList = JsonUtility.FromJson<Serialization<TaneData>>(s).ToList ();
 
-		for (int i = 0; i < a_taneDataList.Count; i++) 
-		{
-			string test = string.Format ("{0} : {1}", i, a_taneDataList [i].num);
-		}
 		return a_taneDataList;
 	}
 
@@ -158,10 +150,6 @@ public class CSVData
 
         List<HachiData> a_hachiDataList = JsonUtility.FromJson<Serialization<HachiData>>(s).ToList ();
 
-        for (int i = 0; i < a_hachiDataList.Count; i++) 
-        {
-            string test = string.Format ("{0} : {1}", i, a_hachiDataList [i].num);
-        }
         return a_hachiDataList;
     }
 
@@ -199,10 +187,6 @@ public class CSVData
 
 		List<EsaData> a_esaDataList = JsonUtility.FromJson<Serialization<EsaData>>(s).ToList ();
 
-		for (int i = 0; i < a_esaDataList.Count; i++) 
-		{
-			string test = string.Format ("{0} : {1}", i, a_esaDataList [i].num);
-		}
 		return a_esaDataList;
 	}
 

@@ -33,8 +33,6 @@ public class CSVRead : MonoBehaviour
 				break;
 			}
 
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 
 			BunnerData Bnr = new BunnerData();
 			// int.Parse throws FormatException on a non-numeric first cell, which aborts the whole
@@ -45,14 +43,7 @@ public class CSVRead : MonoBehaviour
 			Bnr.url = data[i][3];
                  
 
-			test = string.Format("{0} : {1},{2},{3}", i, Bnr.banner_number, Bnr.banner_name, Bnr.banner_icon);
             CSVData.bunnerDataList.Add(Bnr);
-		}
-
-
-		// Builds formatted strings that are never used; the loop has no effect on the list.
-		for(int k = 0; k< CSVData.bunnerDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3}", k, CSVData.bunnerDataList[k].banner_number, CSVData.bunnerDataList[k].banner_name, CSVData.bunnerDataList[k].banner_icon);
 		}
 
 	}
@@ -84,8 +75,6 @@ public class CSVRead : MonoBehaviour
 				break;
 			}
 
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 
 			MenuData Bnr = new MenuData();
 			// Each row needs at least six cells; a shorter row throws IndexOutOfRange.
@@ -97,16 +86,12 @@ public class CSVRead : MonoBehaviour
 			Bnr.url = data[i][5];
 
 
-			test = string.Format("{0} : {1},{2},{3}", i, Bnr.menu_number, Bnr.menu_name, Bnr.menu_txt01);
 			// Appends to CSVData.menuDataList without clearing it, so a second call duplicates
 			// every entry.
 			CSVData.menuDataList.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.menuDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3}", k, CSVData.menuDataList[k].menu_number, CSVData.menuDataList[k].menu_name, CSVData.menuDataList[k].menu_txt01);
-		}
 	}
 
 
@@ -139,8 +124,6 @@ public class CSVRead : MonoBehaviour
 				break;
 			}
 
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 
 			CmData Bnr = new CmData();
 			Bnr.sponsor_lv = int.Parse(data[i][0]);
@@ -148,14 +131,10 @@ public class CSVRead : MonoBehaviour
 			Bnr.cm_item001 = int.Parse(data[i][2]);
 
 
-			test = string.Format("{0} : {1},{2},{3}", i, Bnr.sponsor_lv, Bnr.cm_point, Bnr.cm_item001);
 			CSVData.cmDataList.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.cmDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3}", k, CSVData.cmDataList[k].sponsor_lv, CSVData.cmDataList[k].cm_point, CSVData.cmDataList[k].cm_item001);
-		}
 	}
 
 	//機械
@@ -184,8 +163,6 @@ public class CSVRead : MonoBehaviour
 				break;
 			}
 
-			string test = string.Format("{0} : {1},{2},{3}", i, data[i][0], data[i][1], data[i][2]);
-
 
 			MachineData Bnr = new MachineData();
 			Bnr.machine_number = int.Parse(data[i][0]);
@@ -194,14 +171,10 @@ public class CSVRead : MonoBehaviour
 			Bnr.machine_cost = int.Parse(data[i][3]);
 
 
-			test = string.Format("{0} : {1},{2},{3}", i, Bnr.machine_number, Bnr.machine_name, Bnr.machine_effect);
 			CSVData.machineData.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.machineData.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3}", k, CSVData.machineData[k].machine_number, CSVData.machineData[k].machine_name, CSVData.machineData[k].machine_effect);
-		}
 	}
 
 
@@ -232,8 +205,6 @@ public class CSVRead : MonoBehaviour
 				break;
 			}
 
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, data[i][0], data[i][1], data[i][2], data[i][3]);
-
 
 			SKakinData Bnr = new SKakinData();
 			// The kakin row needs five cells; only number and cost are parsed as integers.
@@ -244,14 +215,10 @@ public class CSVRead : MonoBehaviour
 			Bnr.kakin_txt02 = data[i][4];
 
 
-			test = string.Format("{0} : {1},{2},{3},{4}", i, Bnr.kakin_number, Bnr.kakin_name, Bnr.kakin_cost, Bnr.kakin_txt01);
 			CSVData.sKakinDataList.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.sKakinDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4}", k, CSVData.sKakinDataList[k].kakin_number, CSVData.sKakinDataList[k].kakin_name, CSVData.sKakinDataList[k].kakin_cost, CSVData.sKakinDataList[k].kakin_txt01);
-		}
 	}
 
 	
@@ -294,7 +261,6 @@ public class CSVRead : MonoBehaviour
 			Bnr.tane_txt02 = data[i][7];
 
 
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, Bnr.tane_number, Bnr.tane_name, Bnr.tane_point, Bnr.tane_type);
 			CSVData.taneDataList.Add(Bnr);
 		}
 
@@ -304,8 +270,6 @@ public class CSVRead : MonoBehaviour
 		List<TaneData> all = CSVData.loadTaneData();
 
 		for(int k = 0; k< CSVData.taneDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4}", k, CSVData.taneDataList[k].tane_number, CSVData.taneDataList[k].tane_name, CSVData.taneDataList[k].tane_point, CSVData.taneDataList[k].tane_type);
-
 			if(all!=null){
 				// Only num is restored; every other field comes from the CSV, so table edits
 				// override saved values.
@@ -368,7 +332,6 @@ public class CSVRead : MonoBehaviour
 			Bnr.num = 0;
 
 
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, Bnr.flower_number, Bnr.flower_name, Bnr.flower_txt01, Bnr.flower_txt02);
 			CSVData.flowerDataList.Add(Bnr);
 		}
 
@@ -377,8 +340,6 @@ public class CSVRead : MonoBehaviour
 		List<FlowerData> all = CSVData.loadFlowerData();
 
 		for(int k = 0; k< CSVData.flowerDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4}", k, CSVData.flowerDataList[k].flower_number, CSVData.flowerDataList[k].flower_name, CSVData.flowerDataList[k].flower_txt01, CSVData.flowerDataList[k].flower_txt02);
-
 			if(all!=null){
 				CSVData.flowerDataList[k].num = all[k].num;
 			}
@@ -386,11 +347,6 @@ public class CSVRead : MonoBehaviour
 
 
 		//スペック画面用
-		for(int k = 0; k< CSVData.zukanCellDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4},{5}", k, CSVData.zukanCellDataList[k].num1, CSVData.zukanCellDataList[k].num2, CSVData.zukanCellDataList[k].num3, CSVData.zukanCellDataList[k].num4, CSVData.zukanCellDataList[k].num5);
-
-		}
-
 		// Packs flowers five to a collection-book row. For example, 20 flowers give rows 0 to 4, 5
 		// to 9, 10 to 14 and 15 to 19. A count that is not a multiple of 5 makes i+1 to i+4
 		// overrun on the last row.
@@ -412,11 +368,6 @@ public class CSVRead : MonoBehaviour
 			// zukanCellDataList is appended, not rebuilt, so calling ReadFlower again adds a
 			// second set of rows.
 			CSVData.zukanCellDataList.Add(Zbnr);
-
-		}
-
-		for(int k = 0; k< CSVData.zukanCellDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4},{5}", k, CSVData.zukanCellDataList[k].num1, CSVData.zukanCellDataList[k].num2, CSVData.zukanCellDataList[k].num3, CSVData.zukanCellDataList[k].num4, CSVData.zukanCellDataList[k].num5);
 
 		}
 
@@ -457,14 +408,10 @@ public class CSVRead : MonoBehaviour
 			Bnr.water_cost = int.Parse(data[i][3]);
 
 
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, Bnr.water_number, Bnr.water_name, Bnr.water_effect, Bnr.water_cost);
 			CSVData.waterDataList.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.waterDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4}", k, CSVData.waterDataList[k].water_number, CSVData.waterDataList[k].water_name, CSVData.waterDataList[k].water_effect, CSVData.waterDataList[k].water_cost);
-		}
 	}
 
 
@@ -506,15 +453,11 @@ public class CSVRead : MonoBehaviour
 			Bnr.hachi_txt02 = data[i][6];
 
 
-			string test = string.Format("{0} : {1},{2},{3},{4},{5}", i, Bnr.hachi_number, Bnr.hachi_name, Bnr.hachi_txt, Bnr.hachi_water, Bnr.hachi_cost);
 			CSVData.hachiDataList.Add(Bnr);
 		}
 		// Restores owned pot counts by index; the saved list must match the CSV order and length.
 		List<HachiData> all = CSVData.loadHachiData();
 		for(int k = 0; k< CSVData.hachiDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4},{5}", k, CSVData.hachiDataList[k].hachi_number, CSVData.hachiDataList[k].hachi_name, CSVData.hachiDataList[k].hachi_txt, CSVData.hachiDataList[k].hachi_water, CSVData.hachiDataList[k].hachi_cost);
-
-
 			if(all!=null){
 				CSVData.hachiDataList[k].num = all[k].num;
 			}
@@ -558,14 +501,10 @@ public class CSVRead : MonoBehaviour
 			Bnr.tips_txt = data[i][1];
 
 
-			string test = string.Format("{0} : {1},{2}", i, Bnr.tips_number, Bnr.tips_txt);
 			CSVData.tipsDataList.Add(Bnr);
 		}
 
 
-		for(int k = 0; k< CSVData.tipsDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2}", k, CSVData.tipsDataList[k].tips_number, CSVData.tipsDataList[k].tips_txt);
-		}
 	}
 
 
@@ -614,9 +553,6 @@ public class CSVRead : MonoBehaviour
 		}
 
 
-		for(int k = 0; k< CSVData.saibai_flowertypeDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4},{5},{6},{7},{8}", k, CSVData.saibai_flowertypeDataList[k].saibai_tane01, CSVData.saibai_flowertypeDataList[k].saibai_tane02, CSVData.saibai_flowertypeDataList[k].saibai_flowerlist01, CSVData.saibai_flowertypeDataList[k].saibai_flowerlistrate01, CSVData.saibai_flowertypeDataList[k].saibai_flowerlist02, CSVData.saibai_flowertypeDataList[k].saibai_flowerlistrate02, CSVData.saibai_flowertypeDataList[k].saibai_flowerlist03, CSVData.saibai_flowertypeDataList[k].saibai_flowerlistrate03);
-		}
 	}
 
 
@@ -657,7 +593,6 @@ public class CSVRead : MonoBehaviour
 			Bnr.esa_txt02 = data[i][5];
 
 
-			string test = string.Format("{0} : {1},{2},{3},{4}", i, Bnr.esa_number, Bnr.esa_name, Bnr.esa_txt, Bnr.esa_cost);
 			CSVData.esaDataList.Add(Bnr);
 		}
 
@@ -666,8 +601,6 @@ public class CSVRead : MonoBehaviour
 		List<EsaData> all = CSVData.loadEsaData();
 
 		for(int k = 0; k< CSVData.esaDataList.Count;k++){
-			string test = string.Format("{0} : {1},{2},{3},{4}", k, CSVData.esaDataList[k].esa_number, CSVData.esaDataList[k].esa_name, CSVData.esaDataList[k].esa_txt, CSVData.esaDataList[k].esa_cost);
-
 			if(all!=null){
 				CSVData.esaDataList[k].num = all[k].num;
 			}

@@ -33,11 +33,6 @@ public class Fuusen : MonoBehaviour {
 			// deadline.
 			yield return new WaitForSeconds (10);
 			System.DateTime nowDt = System.DateTime.Now;
-			long dt = nextDt.Ticks - nowDt.Ticks;
-			dt /= 1000;
-			dt/=1000;
-			dt/=10;
-			
 			if (nowDt.Ticks > nextDt.Ticks) {
 				Debug.Log ("FuusenCount 時刻が来た");
 				break;

@@ -624,8 +624,6 @@ public class SaibaiZahyou : MonoBehaviour {
 		
 		int saibai_flowertypelistrateA3 = (int)(saibai_flowertypelistrate03 * 100);
 		
-		int allp = saibai_flowertypelistrateA1+ saibai_flowertypelistrateA2+ saibai_flowertypelistrateA3;
-		
 		
 		//配列関係
 		int[] getflower = new int[200];

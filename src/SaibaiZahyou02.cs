@@ -378,8 +378,6 @@ public class SaibaiZahyou02 : MonoBehaviour {
             CSVData.zukanCellDataList[c1].num3 = CSVData.flowerDataList[i + 2].num;
             CSVData.zukanCellDataList[c1].num4 = CSVData.flowerDataList[i + 3].num;
             CSVData.zukanCellDataList[c1].num5 = CSVData.flowerDataList[i + 4].num;
-            string s1 = string.Format("{0} : {1},{2},{3},{4},{5}", i,
-                CSVData.zukanCellDataList[c1].num1, CSVData.zukanCellDataList[c1].num2, CSVData.zukanCellDataList[c1].num3, CSVData.zukanCellDataList[c1].num4, CSVData.zukanCellDataList[c1].num5);
             c1++;
         }
 
@@ -777,14 +775,6 @@ public class SaibaiZahyou02 : MonoBehaviour {
         }
         CSVData.saveRirekiData();
 
-        for (int i = 0; i < CSVData.rirekiDataList.Count; i++) {
-            string s = string.Format("{0} : {1},{2},{3},{4}", i, 
-                                                                CSVData.rirekiDataList [i].flower, 
-                                                                CSVData.rirekiDataList [i].tane01, 
-                                                                CSVData.rirekiDataList [i].tane02, 
-                                                                CSVData.rirekiDataList [i].hachi);
-        }
-
         // 図鑑を更新
         int c2 = 0;
         for (int i = 0; i < CSVData.flowerDataList.Count; i += 5) {
@@ -793,8 +783,6 @@ public class SaibaiZahyou02 : MonoBehaviour {
             CSVData.zukanCellDataList[c2].num3 = CSVData.flowerDataList[i + 2].num;
             CSVData.zukanCellDataList[c2].num4 = CSVData.flowerDataList[i + 3].num;
             CSVData.zukanCellDataList[c2].num5 = CSVData.flowerDataList[i + 4].num;
-            string s4 = string.Format("{0} : {1},{2},{3},{4},{5}", i,
-                CSVData.zukanCellDataList[c2].num1, CSVData.zukanCellDataList[c2].num2, CSVData.zukanCellDataList[c2].num3, CSVData.zukanCellDataList[c2].num4, CSVData.zukanCellDataList[c2].num5);
             c2++;
         }
         CSVData.saveFlowerData();//採種回数をセーブ
@@ -821,11 +809,9 @@ public class SaibaiZahyou02 : MonoBehaviour {
     private void SaveRireki() {
         Debug.Log("SaveRireki");
         rirekiData.flower = flowerIndex;
-        string s1 = CSVData.flowerDataList[flowerIndex].flower_name;
 
         int ttype = CSVData.flowerDataList[flowerIndex].flower_tane; 
         ttype = ttype - 1;
-        string s2 = CSVData.taneDataList[ttype].tane_name;
 
 
         Debug.Log("flower_count=" + flower_count);
@@ -1102,8 +1088,6 @@ public class SaibaiZahyou02 : MonoBehaviour {
         rt1 = (int)(a1 * 100);
         rt2 = (int)(a2 * 100);
         rt3 = (int)(a3 * 100);
-        int total;
-        total = rt1 + rt2 + rt3;
         int[] result = new int[200];
         int nn = 0;
         for (int i = 0; i < rt1; i++) {

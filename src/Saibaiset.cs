@@ -232,7 +232,6 @@ public class Saibaiset : MonoBehaviour
 			s = string.Format ("PNG/settane{0:D2}", 14);
 			p_tane01_text_left_30_0_tane01_text.text = "0";
 		} else {
-			s = CSVData.taneDataList[tane1-1].tane_name;
 			s = string.Format("PNG/settane{0:D2}", tane1);
 
 			p_tane01_text_left_30_0_tane01_text.text = "x"+CSVData.taneDataList[tane1-1].num.ToString();
@@ -289,7 +288,6 @@ public class Saibaiset : MonoBehaviour
 			s = string.Format ("PNG/settane{0:D2}", 14);
 			p_tane02_text_left_30_0_tane01_text.text = "0";
 		} else {
-			s = CSVData.taneDataList[tane2-1].tane_name;
 			s = string.Format("PNG/settane{0:D2}", tane2);
 
 			p_tane02_text_left_30_0_tane01_text.text = "x"+CSVData.taneDataList[tane2-1].num.ToString();
@@ -337,7 +335,6 @@ public class Saibaiset : MonoBehaviour
 		string s = string.Format("PNG/setesa{0:D2}", esa);
 		i_esa.sprite = Resources.Load<Sprite>(s);
 
-		s = CSVData.esaDataList[esa-1].esa_name;
 		// Counts above 95 are shown as infinity.
 		if (CSVData.esaDataList [esa - 1].num > 95) {
 			p_esa_text_left_30_0_tane01_text.text = "x∞";
@@ -391,8 +388,6 @@ public class Saibaiset : MonoBehaviour
 
 		string s = string.Format ("PNG/sethachi{0:D2}", hachi);
 		i_hachi.sprite = Resources.Load<Sprite>(s);
-		
-		s = CSVData.hachiDataList[hachi-1].hachi_name;
 		
 		UpdateSaibaiyosou ();
 	}

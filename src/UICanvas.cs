@@ -6,7 +6,6 @@ public class UICanvas : MonoBehaviour {
 		Debug.Log("UICanvas Start");
 		RectTransform rt = GetComponent<RectTransform>();
 		CanvasScaler cs = GetComponent<CanvasScaler>();
-		float flp = cs.matchWidthOrHeight;
 		float width = rt.rect.width;
 		float height = rt.rect.height;
 		float hw = height / width;
@@ -19,8 +18,6 @@ public class UICanvas : MonoBehaviour {
 			Debug.Log("タブレット　左右に竹");
 			cs.matchWidthOrHeight = 1;
 		}
-		// The rescaled value is only read back here and is not used further.
-		flp = cs.matchWidthOrHeight;
 	}
 
 	void Update () {
