@@ -21,7 +21,7 @@ public class TouchStar : MonoBehaviour
 		rect.localPosition = plocalPointInRectangle;
 		Deg = 0;
 		for (int i = 0; i < 10; i++) {
-			GameObject ox = (GameObject)Instantiate (starObj);
+			GameObject ox = Instantiate (starObj);
 			ox.transform.SetParent (gameObject.transform, false);
 			ox.SetActive (true);
 			Star st = ox.GetComponent<Star>();
