@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using UnityStandIn;

@@ -321,7 +321,6 @@ namespace UnityStandIn
 
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
-            bool loaded = Engine.Loaded;
             var go = new GameObject(parent == null ? src.name + "(Clone)" : src.name);
             go.active = src.active;
             map[src] = go;

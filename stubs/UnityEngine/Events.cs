@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine.EventSystems;
 using UnityStandIn;
 
 namespace UnityEngine.Events
